@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// No behaviour; both methods are empty.
+/// </summary>
+public class playermanger : MonoBehaviour
+{
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}
