@@ -159,6 +159,7 @@ public static class Scenes
 		bar.AddComponent<Image> ();
 		pphealth health = bar.AddComponent<pphealth> ();
 		health.player = escort;
+		health.sslider = bar;
 		health.levelfailed = game.levelfail;
 
 		Make ("canvaskhatam").AddComponent<canvaskhatam> ().canvas = Make ("HintCanvas");

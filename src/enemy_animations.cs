@@ -8,7 +8,7 @@ public class enemy_animations : MonoBehaviour {
 	bool punch1;
 	// Use this for initialization
 	void Start () {
-	 punch1 = false ;
+	 punch1 = true ;
 		player = GameObject.Find ("Main Player");
 
 	}

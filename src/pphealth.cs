@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class pphealth : MonoBehaviour {
  public	GameObject player;
-  	GameObject sslider;
+ public	GameObject sslider;
     public GameObject levelfailed;
 	// Use this for initialization
 	void Start () {

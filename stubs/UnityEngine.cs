@@ -205,7 +205,7 @@ namespace UnityEngine
 		public Vector3 velocity;
 		public RigidbodyConstraints constraints;
 
-		public void AddForce (Vector3 force, ForceMode mode) => velocity = velocity + force * (1 / mass);
+		public void AddForce (Vector3 force, ForceMode mode) => velocity = velocity + new Vector3 (force.x / mass, force.y / mass, force.z / mass);
 	}
 
 	public class Collider : Component
