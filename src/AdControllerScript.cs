@@ -28,7 +28,10 @@ public class AdControllerScript : MonoBehaviour
     public static void LoadBannerAds()
     {
         string AdUnitID_Banner = "YOUR_BANNER_AD_UNIT_ID";
-        // Only creates the banner; nothing is requested until ShowBannerAds.
+        // Destroys the banner of the previous scene, then only creates the new one; nothing is
+        // requested until ShowBannerAds.
+        if (bannerView != null)
+            bannerView.Destroy();
         bannerView = new BannerView(AdUnitID_Banner,GoogleMobileAds.Api.AdSize.Banner,GoogleMobileAds.Api.AdPosition.Top);
     }
 

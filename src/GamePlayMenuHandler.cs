@@ -133,9 +133,8 @@ public class GamePlayMenuHandler : MonoBehaviour {
             LevelCompletedFunctionn ();
 		}
 
-        // GetKey is true on every frame Escape is held, so Pause runs repeatedly, not just on the
-        // press.
-        if (Input.GetKey(KeyCode.Escape))
+        // GetKeyDown is true only on the frame Escape is pressed, so holding it pauses once.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Pause();
         }

@@ -55,7 +55,8 @@ public class PlayerAnimationHandler : MonoBehaviour {
 				anim.Play ("Kick");
 				kickOccured = true;
 				// After three seconds, limb colliders and attack flags are cleared. Each press
-				// schedules its own reset, so an earlier reset can end a later attack.
+				// cancels the reset of an earlier attack, so it cannot end this one.
+				CancelInvoke ("FalseEverythingd");
 				Invoke ("FalseEverythingd", 3f);
 
 			}
@@ -68,6 +69,7 @@ public class PlayerAnimationHandler : MonoBehaviour {
 			punch2.GetComponent<BoxCollider> ().enabled = true;
 			anim.Play ("Punch");
 			PunchOccured = true;
+			CancelInvoke ("FalseEverythingd");
 			Invoke ("FalseEverythingd", 3f);
 
 
@@ -82,11 +84,11 @@ public class PlayerAnimationHandler : MonoBehaviour {
 
 	public void Ark()
 	{
-        
+        if (GamePlayMenuHandler.playerdead == false) {
         Leg1.GetComponent<BoxCollider>().enabled = true;
         leg2.GetComponent<BoxCollider>().enabled = true;
         ark = true;
-        // Alternates between "Ark" and "Ark0" on each call; there is no dead check here.
+        // Alternates between "Ark" and "Ark0" on each call.
         arks = !arks;
         if (arks == true ) { 
 		anim.Play ("Ark");
@@ -95,8 +97,9 @@ public class PlayerAnimationHandler : MonoBehaviour {
         { 
         anim.Play("Ark0");
         }
+        CancelInvoke("FalseEverythingd");
         Invoke("FalseEverythingd", 3f);
-
+        }
 	}
     public static bool inm;
     public static bool satm;
@@ -110,6 +113,7 @@ public class PlayerAnimationHandler : MonoBehaviour {
 					punch1.GetComponent<BoxCollider>().enabled = true;
 					punch2.GetComponent<BoxCollider> ().enabled = true;
 					PunchOccured = true;
+					CancelInvoke ("FalseEverythingd");
 					Invoke ("FalseEverythingd" , 3f);
 					
 				Player.GetComponent<Animator> ().Play ("Jump");

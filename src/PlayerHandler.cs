@@ -86,6 +86,7 @@ public class PlayerHandler : MonoBehaviour
             anim.Play("Kick");
             kickOccured = true;
             // Attack flags stay set for 1.2 seconds, compared with 3 in PlayerAnimationHandler.
+            CancelInvoke("FalseEverything");
             Invoke("FalseEverything", 1.2f);
         }
 
@@ -96,6 +97,7 @@ public class PlayerHandler : MonoBehaviour
         {
             anim.Play("Punch");
             PunchOccured = true;
+            CancelInvoke("FalseEverything");
             Invoke("FalseEverything", 1.2f);
 
         }

@@ -109,6 +109,8 @@ namespace UnityEngine
 		public void StartCoroutine (IEnumerator routine) => Engine.Step (new Engine.Routine { owner = this, body = routine });
 		public void Invoke (string methodName, float time) =>
 			Engine.routines.Add (new Engine.Routine { owner = this, method = methodName, at = Time.time + time });
+		public void CancelInvoke (string methodName) =>
+			Engine.routines.RemoveAll (r => r.owner == this && r.method == methodName);
 	}
 
 	public class Transform : Component
@@ -188,7 +190,7 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		public static bool GetKey (KeyCode key) => Engine.key == key;
+		public static bool GetKeyDown (KeyCode key) => Engine.key == key;
 	}
 
 	public static class Physics

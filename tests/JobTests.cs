@@ -45,7 +45,7 @@ public class MenuTests : GameTest
 	{
 		string printed = Run ("click Play", "click Mission1");
 		Assert.Equal (1, LevelHandler.LevelNumber);
-		Assert.Matches ("Video Ready = False\\s+Interstitial ad shown\\s+Scene loaded: NewGamePlay", printed);
+		Assert.Matches ("Video Ready = False\\s+Interstitial ad shown\\s+Scene loaded: NewGamePlay\\s+Banner ad gone", printed);
 	}
 }
 
@@ -212,11 +212,11 @@ public class PlayerTests : GameTest
 	public void HealthAtZeroFailsTheMissionOnceWithNoCompletion ()
 	{
 		StartMission (1);
-		Run ("set \"Main Player\" vThirdPersonMotor.currentHealth 10");
+		Run ("set \"Main Player\" vThirdPersonMotor.currentHealth 10", "click Kick");
 		string printed = Run ("touch Fist1_1 \"Main Player\"", "wait 1");
 		Assert.True (Find ("levelfail").activeSelf && GamePlayMenuHandler.playerdead);
 		Assert.Single (Regex.Matches (printed, "Video Ready"));
-		Run ("click Ark", "touch Leg1 Enemy1_1", "wait 4");
+		Run ("touch Leg1 Enemy1_1", "wait 4");
 		Assert.Equal (0, GamePlayMenuHandler.enimiescount);
 		Assert.False (Find ("LevelCompleted").activeSelf);
 		Assert.Contains ("Scene loaded: NewGamePlay", Run ("click Restart"));
