@@ -9,7 +9,7 @@ public class RotationScript : MonoBehaviour
 		{
 			speed += 2f;
 		}
-		base.transform.localEulerAngles = new Vector3(0f, base.transform.localEulerAngles.y + Time.deltaTime * speed, 0f);
+		transform.localEulerAngles = new Vector3(0f, transform.localEulerAngles.y + Time.deltaTime * speed, 0f);
 	}
 
 	public float speed;
