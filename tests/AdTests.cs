@@ -3,7 +3,6 @@ using GoogleMobileAds.Api;
 using UnityEngine.Advertisements;
 using Xunit;
 
-// Job 15: ads.
 public class AdTests : GameTest
 {
 	[Fact]

@@ -5,10 +5,9 @@ using UnityEngine.AI;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job of shared/JOBS.md, then the rules that it rests on, through the example's scenes.
 public class MenuTests : GameTest
 {
-	[Fact] // Job 1
+	[Fact]
 	public void MenuOpensTheSavedMissionsOnly ()
 	{
 		PlayerPrefs.SetInt ("UnLockLevels", 2);
@@ -20,7 +19,7 @@ public class MenuTests : GameTest
 		Assert.False (Find ("selectionPanel").activeSelf);
 	}
 
-	[Fact] // Job 2
+	[Fact]
 	public void MenuButtonsOpenAndClosePanels ()
 	{
 		Assert.Contains ("Banner ad shown", Run ("click Play"));
@@ -40,7 +39,7 @@ public class MenuTests : GameTest
 		Assert.True (Engine.quit);
 	}
 
-	[Fact] // Job 3
+	[Fact]
 	public void MissionButtonShowsTheAdThenLoadsTheMission ()
 	{
 		string printed = Run ("click Play", "click Mission1");
@@ -51,7 +50,7 @@ public class MenuTests : GameTest
 
 public class MissionTests : GameTest
 {
-	[Fact] // Job 4
+	[Fact]
 	public void MissionStartsAtItsLevelAfterItsStatement ()
 	{
 		OpenMission (7);
@@ -80,7 +79,7 @@ public class MissionTests : GameTest
 		Assert.NotEqual (car, Find ("Car").transform.position);
 	}
 
-	[Fact] // Job 6
+	[Fact]
 	public void DefeatingTheEnemiesCompletesTheMissionAndOpensTheNext ()
 	{
 		StartMission (1);
@@ -120,7 +119,7 @@ public class MissionTests : GameTest
 		Assert.Equal (3, PlayerPrefs.GetInt ("UnLockLevels"));
 	}
 
-	[Fact] // Jobs 4 and 12: missions 2 and 10, helicopter
+	[Fact]
 	public void HelicopterCarriesTheRiderAndGivesThePlayerBack ()
 	{
 		StartMission (2);
@@ -151,7 +150,7 @@ public class MissionTests : GameTest
 
 public class PlayerTests : GameTest
 {
-	[Fact] // Job 5
+	[Fact]
 	public void AttacksPlayArmTheLimbsAndClearAfterThreeSeconds ()
 	{
 		StartMission (1);
@@ -191,7 +190,7 @@ public class PlayerTests : GameTest
 		Assert.False (Get<BoxCollider> ("Leg1").enabled || Get<BoxCollider> ("punch1").enabled);
 	}
 
-	[Fact] // Job 5, PlayerHandler
+	[Fact]
 	public void FireShieldAndPlayerHandlerAttacks ()
 	{
 		StartMission (1);
@@ -208,7 +207,7 @@ public class PlayerTests : GameTest
 		Assert.False (PlayerHandler.kickOccured);
 	}
 
-	[Fact] // Job 7
+	[Fact]
 	public void HealthAtZeroFailsTheMissionOnceWithNoCompletion ()
 	{
 		StartMission (1);
@@ -235,7 +234,7 @@ public class PlayerTests : GameTest
 		Assert.Equal (80, Get<vThirdPersonMotor> ("Main Player").currentHealth);
 	}
 
-	[Fact] // Job 9
+	[Fact]
 	public void FlyClimbsWithUpAndFallsWhenTurnedOff ()
 	{
 		StartMission (1);
@@ -261,7 +260,7 @@ public class PlayerTests : GameTest
 
 public class WorldTests : GameTest
 {
-	[Fact] // Job 8
+	[Fact]
 	public void PauseFreezesEveryEnemyAndResumeFreesThem ()
 	{
 		StartMission (6);
@@ -288,7 +287,7 @@ public class WorldTests : GameTest
 		Assert.Equal (1, Time.timeScale);
 	}
 
-	[Fact] // Job 10
+	[Fact]
 	public void PlayerTakesTheCarAndLeavesIt ()
 	{
 		StartMission (1);
@@ -317,7 +316,7 @@ public class WorldTests : GameTest
 		Assert.Equal (car.transform.position + new Vector3 (0, 100, -7), Find ("mapCamera").transform.position);
 	}
 
-	[Fact] // Job 11
+	[Fact]
 	public void KickPushesTheCarAlongTheLeg ()
 	{
 		StartMission (1);
@@ -327,7 +326,7 @@ public class WorldTests : GameTest
 		Assert.True (Get<AudioSource> ("carsound").isPlaying);
 	}
 
-	[Fact] // Job 13
+	[Fact]
 	public void EnemyPunchesAtMostOnceInTwoSeconds ()
 	{
 		StartMission (1);
@@ -340,7 +339,7 @@ public class WorldTests : GameTest
 		Assert.Equal ("ppunch", enemy.state);
 	}
 
-	[Fact] // Job 14
+	[Fact]
 	public void EscortBarShowsItsHealthAndFailsAtZero ()
 	{
 		StartMission (1);
@@ -351,7 +350,7 @@ public class WorldTests : GameTest
 		Assert.True (Find ("levelfail").activeSelf);
 	}
 
-	[Fact] // Job 16
+	[Fact]
 	public void SmallSceneScripts ()
 	{
 		OpenMission (10);
