@@ -32,49 +32,49 @@ public static class Program
 
 	public static void Command (string line)
 	{
-		string[] a = Regex.Matches (line, "\"[^\"]*\"|\\S+").Select (m => m.Value.Trim ('"')).ToArray ();
-		if (a.Length == 0)
+		string[] words = Regex.Matches (line, "\"[^\"]*\"|\\S+").Select (m => m.Value.Trim ('"')).ToArray ();
+		if (words.Length == 0)
 			return;
 		try {
-			switch (a [0]) {
+			switch (words [0]) {
 			case "wait":
-				double end = Engine.unscaledTime + double.Parse (a [1], CultureInfo.InvariantCulture) - 1e-6;
+				double end = Engine.unscaledTime + double.Parse (words [1], CultureInfo.InvariantCulture) - 1e-6;
 				while (Engine.unscaledTime < end && !Engine.quit)
 					Engine.Frame ();
 				return;
 			case "key":
-				Engine.key = Enum.Parse<KeyCode> (a [1]);
+				Engine.key = Enum.Parse<KeyCode> (words [1]);
 				break;
 			case "click":
-				GameObject target = Find (a [1]);
+				GameObject target = Find (words [1]);
 				Button button = target.GetComponent<Button> ();
 				if (button != null && button.enabled && button.interactable && target.activeInHierarchy)
 					button.onClick.Invoke ();
 				else
-					Console.WriteLine (a [1] + " cannot be clicked");
+					Console.WriteLine (words [1] + " cannot be clicked");
 				break;
 			case "touch":
 			case "stay":
 			case "leave":
 			case "bump":
-				Contact (a [0], Find (a [1]), Find (a [2]));
+				Contact (words [0], Find (words [1]), Find (words [2]));
 				break;
 			case "show":
-				Console.WriteLine (Show (Find (a [1])));
+				Console.WriteLine (Show (Find (words [1])));
 				break;
 			case "set":
-				string[] path = a [2].Split ('.');
-				Component component = Find (a [1]).GetComponents<Component> ().First (c => c.GetType ().Name == path [0]);
+				string[] path = words [2].Split ('.');
+				Component component = Find (words [1]).GetComponents<Component> ().First (c => c.GetType ().Name == path [0]);
 				FieldInfo field = component.GetType ().GetField (path [1]);
 				PropertyInfo property = component.GetType ().GetProperty (path [1]);
-				object value = Convert.ChangeType (a [3], field?.FieldType ?? property.PropertyType, CultureInfo.InvariantCulture);
+				object value = Convert.ChangeType (words [3], field?.FieldType ?? property.PropertyType, CultureInfo.InvariantCulture);
 				if (field != null)
 					field.SetValue (component, value);
 				else
 					property.SetValue (component, value);
 				break;
 			default:
-				Console.WriteLine ("Unknown command: " + a [0]);
+				Console.WriteLine ("Unknown command: " + words [0]);
 				break;
 			}
 		} catch (Exception e) {
